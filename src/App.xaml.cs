@@ -1,0 +1,98 @@
+using System.Diagnostics;
+using System.Resources;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using System.Windows.Navigation;
+using Microsoft.Phone.Controls;
+using Microsoft.Phone.Shell;
+using PinterestBlue.Resources;
+
+namespace PinterestBlue
+{
+    public partial class App : Application
+    {
+        public PhoneApplicationFrame RootFrame { get; private set; }
+        private bool phoneApplicationInitialized = false;
+
+        public App()
+        {
+            UnhandledException += Application_UnhandledException;
+            InitializeComponent();
+
+            InitializePhoneApplication();
+            
+            if (Debugger.IsAttached)
+            {
+                Application.Current.Host.Settings.EnableFrameRateCounter = true;
+
+                PhoneApplicationService.Current.UserIdleDetectionMode = IdleDetectionMode.Disabled;
+            }
+        }
+
+        private void Application_Launching(object sender, LaunchingEventArgs e)
+        {
+          
+        }
+
+         private void Application_Activated(object sender, ActivatedEventArgs e)
+        {
+          
+        }
+        
+         private void Application_Deactivated(object sender, DeactivatedEventArgs e)
+        {
+           
+        }
+
+         private void Application_Closing(object sender, ClosingEventArgs e)
+        {
+           
+        }
+
+        private void RootFrame_NavigationFailed(object sender, System.Windows.Navigation.NavigationFailedEventArgs e)
+        {
+            if (Debugger.IsAttached)
+            {
+                
+                Debugger.Break();
+            }
+        }
+
+        private void Application_UnhandledException(object sender, ApplicationUnhandledExceptionEventArgs e)
+        {
+            if (Debugger.IsAttached) 
+            {
+                // An unhandled exception has occurred; break into the debugger
+                Debugger.Break();
+            }
+        }
+
+        #region Phone application initialization
+
+        private void InitializePhoneApplication()
+        {
+            if (phoneApplicationInitialized)
+                return;
+            RootFrame = new TransitionFrame();
+            RootFrame.Navigated += CompleteInitializePhoneApplication;
+            RootFrame.NavigationFailed += RootFrame_NavigationFailed;
+            
+            phoneApplicationInitialized = true;
+        }
+
+        private void CompleteInitializePhoneApplication(object sender, NavigationEventArgs e)
+        {
+            if (RootVisual != RootFrame)
+                RootVisual = RootFrame;
+
+            // Remove this handler since it is no longer needed
+            RootFrame.Navigated -= CompleteInitializePhoneApplication;
+        }
+
+        #endregion
+    }
+
+    
+}
