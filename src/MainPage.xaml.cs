@@ -129,6 +129,9 @@ namespace PinterestBlue
                 this.ApplicationBar.ForegroundColor = ColorHelper.GetColorFromHexa(AppResources.BAR_FOREGROUND_COLOR).Color;
             }
 
+            adsManager.init();
+            adsManager.launchEntryAdIfActivated();
+
         }
 
         //UTILITY Functions

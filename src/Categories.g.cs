@@ -1,0 +1,23 @@
+namespace PinterestBlue {
+    
+    
+    public partial class Categories : Microsoft.Phone.Controls.PhoneApplicationPage {
+        
+        internal System.Windows.Controls.Grid LayoutRoot;
+        
+        private bool _contentLoaded;
+        
+        /// <summary>
+        /// InitializeComponent
+        /// </summary>
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public void InitializeComponent() {
+            if (_contentLoaded) {
+                return;
+            }
+            _contentLoaded = true;
+            System.Windows.Application.LoadComponent(this, new System.Uri("/PinterestBlue;component/Categories.xaml", System.UriKind.Relative));
+            this.LayoutRoot = ((System.Windows.Controls.Grid)(this.FindName("LayoutRoot")));
+        }
+    }
+}
