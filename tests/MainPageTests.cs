@@ -2,9 +2,9 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using Microsoft.Phone;
 using Xunit;
 
 namespace PinterestBlue.Tests
@@ -27,7 +27,7 @@ namespace PinterestBlue.Tests
         [Fact]
         public void StartWithoutNetworkShowsTheMessageAndEnds()
         {
-            var start = new ProcessStartInfo("unshare", "-n dotnet PhoneHost.dll") { RedirectStandardOutput = true, RedirectStandardInput = true };
+            var start = new ProcessStartInfo("unshare", "-rn dotnet " + Path.Combine(System.AppContext.BaseDirectory, "PhoneHost.dll")) { RedirectStandardOutput = true, RedirectStandardInput = true };
             using (var host = Process.Start(start))
             {
                 host.StandardInput.Close();
@@ -43,8 +43,11 @@ namespace PinterestBlue.Tests
         [Fact]
         public void PageScriptNotificationsReachTasksLauncherAndPictures()
         {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
             var server = new HttpListener();
-            int port = 8000 + System.Environment.ProcessId % 1000;
             server.Prefixes.Add($"http://127.0.0.1:{port}/");
             server.Start();
             Task.Run(() =>
