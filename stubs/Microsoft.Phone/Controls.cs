@@ -61,7 +61,6 @@ namespace System.Windows.Input
 {
     public enum Key
     {
-        None,
         Enter
     }
 
@@ -95,7 +94,7 @@ namespace System.Windows.Media
             Color = color;
         }
 
-        public Color Color { get; set; }
+        public Color Color { get; }
     }
 }
 

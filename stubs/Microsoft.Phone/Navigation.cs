@@ -35,14 +35,10 @@ namespace System.Windows.Navigation
 
     public class NavigationEventArgs : EventArgs
     {
-        public object Content { get; internal set; }
-
-        public Uri Uri { get; internal set; }
     }
 
     public class NavigationFailedEventArgs : EventArgs
     {
-        public Uri Uri { get; internal set; }
     }
 }
 
@@ -69,7 +65,7 @@ namespace Microsoft.Phone.Controls
             {
                 if (stream == null)
                 {
-                    NavigationFailed?.Invoke(this, new NavigationFailedEventArgs { Uri = source });
+                    NavigationFailed?.Invoke(this, new NavigationFailedEventArgs());
                     return false;
                 }
                 view = XDocument.Load(stream);
@@ -86,7 +82,7 @@ namespace Microsoft.Phone.Controls
             }
             if (Content is PhoneApplicationPage previous)
                 backStack.Push(previous);
-            Show(page, source);
+            Show(page);
             return true;
         }
 
@@ -102,14 +98,14 @@ namespace Microsoft.Phone.Controls
                 return true;
             if (backStack.Count == 0)
                 return false;
-            Show(backStack.Pop(), null);
+            Show(backStack.Pop());
             return true;
         }
 
-        private void Show(PhoneApplicationPage page, Uri source)
+        private void Show(PhoneApplicationPage page)
         {
             Content = page;
-            Navigated?.Invoke(this, new NavigationEventArgs { Content = page, Uri = source });
+            Navigated?.Invoke(this, new NavigationEventArgs());
             foreach (var element in page.Descendants().OfType<FrameworkElement>().Reverse())
                 element.OnLoaded();
         }

@@ -15,7 +15,6 @@ namespace GoogleAds
 {
     public enum AdFormats
     {
-        Banner,
         SmartBanner
     }
 

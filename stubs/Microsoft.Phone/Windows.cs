@@ -48,9 +48,9 @@ namespace System.Windows
             IsTerminated = true;
         }
 
-        internal bool OnUnhandledException(Exception exception)
+        internal bool OnUnhandledException()
         {
-            var e = new ApplicationUnhandledExceptionEventArgs { ExceptionObject = exception };
+            var e = new ApplicationUnhandledExceptionEventArgs();
             UnhandledException?.Invoke(this, e);
             return e.Handled;
         }
@@ -74,8 +74,6 @@ namespace System.Windows
 
     public class ApplicationUnhandledExceptionEventArgs : EventArgs
     {
-        public Exception ExceptionObject { get; internal set; }
-
         public bool Handled { get; set; }
     }
 
@@ -131,7 +129,6 @@ namespace System.Windows
 
     public enum MessageBoxResult
     {
-        None,
         OK,
         Cancel
     }

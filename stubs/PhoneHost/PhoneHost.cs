@@ -64,7 +64,7 @@ public class PhoneHost
         {
             if (exception is TargetInvocationException)
                 exception = exception.InnerException;
-            if (!Application.Current.OnUnhandledException(exception))
+            if (!Application.Current.OnUnhandledException())
             {
                 PhoneDevice.Print("the app crashed: " + exception);
                 return false;
