@@ -180,7 +180,7 @@ namespace PinterestBlue
 
                 GoogleAds.AdRequest adRequest = new GoogleAds.AdRequest();
 
-                adRequest.ForceTesting = true;
+                adRequest.ForceTesting = false;
 
                 interstitialAd.LoadAd(adRequest);
                 preloadInvokedInterstitial = "admob";

@@ -138,6 +138,8 @@ namespace PinterestBlue
         private int getConnectionType()
         {
             ConnectionProfile connections = NetworkInformation.GetInternetConnectionProfile();
+            if (connections == null)
+                return 2;
             uint connType = connections.NetworkAdapter.IanaInterfaceType;
             if (connType == IANA_INTERFACE_TYPE_WIFI)
                 return 1;
@@ -195,7 +197,10 @@ namespace PinterestBlue
 
                 ShareLinkTask shareLinkTask = new ShareLinkTask();
                 shareLinkTask.Title = "Share This";
-                shareLinkTask.LinkUri = new Uri(value, UriKind.Absolute);
+                Uri linkUri;
+                if (!Uri.TryCreate(value, UriKind.Absolute, out linkUri))
+                    return;
+                shareLinkTask.LinkUri = linkUri;
                 shareLinkTask.Message = "Check this out!";
                 shareLinkTask.Show();
             }
@@ -211,9 +216,14 @@ namespace PinterestBlue
                 {
                     if (ev.Error == null)
                     {
-                        MediaLibrary library = new MediaLibrary();
-                        library.SavePicture(DateTime.UtcNow + "." + System.IO.Path.GetExtension(value), ev.Result);
+                        using (MediaLibrary library = new MediaLibrary())
+                        using (ev.Result)
+                            library.SavePicture(DateTime.UtcNow.ToString("yyyyMMddHHmmss") + System.IO.Path.GetExtension(value), ev.Result);
                         MessageBox.Show("Image downloaded successfully!");
+                    }
+                    else
+                    {
+                        MessageBox.Show("Download failed. " + ev.Error.Message);
                     }
                 };
 
@@ -221,7 +231,7 @@ namespace PinterestBlue
                 {
                     try
                     {
-                        if(allowed.Contains(System.IO.Path.GetExtension(value)))
+                        if(allowed.Contains(System.IO.Path.GetExtension(value).ToLowerInvariant()))
                         {
                             MessageBox.Show("Downloading image...");
                             myWebClient.OpenReadAsync(new Uri(value, UriKind.Absolute)); 

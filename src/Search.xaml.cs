@@ -22,7 +22,7 @@ namespace PinterestBlue
         private void search(object sender, RoutedEventArgs e)
         {
             String s = t1.Text;
-            NavigationService.Navigate(new Uri("/MainPage.xaml?siteurl=http://www.pinterest.com/search/pins/?q='" + s + "' ", UriKind.Relative));
+            NavigationService.Navigate(new Uri("/MainPage.xaml?siteurl=" + Uri.EscapeDataString("http://www.pinterest.com/search/pins/?q='" + Uri.EscapeDataString(s) + "' "), UriKind.Relative));
 
         }
 
@@ -39,7 +39,7 @@ namespace PinterestBlue
                 // Moving focus to the page closes the keyboard before navigating.
                 this.Focus();
                 String s = t1.Text;
-                NavigationService.Navigate(new Uri("/MainPage.xaml?siteurl=http://www.pinterest.com/search/pins/?q='" + s + "' ", UriKind.Relative));
+                NavigationService.Navigate(new Uri("/MainPage.xaml?siteurl=" + Uri.EscapeDataString("http://www.pinterest.com/search/pins/?q='" + Uri.EscapeDataString(s) + "' "), UriKind.Relative));
             }
              }
     

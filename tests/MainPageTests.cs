@@ -41,6 +41,26 @@ namespace PinterestBlue.Tests
         }
 
         [Fact]
+        public void HomeAfterTheConnectionDropsStillOpensTheHomeAddress()
+        {
+            // One wired link is up at the start and goes down before the first command reaches the app.
+            string script = "mount -t sysfs sysfs /sys && ip link add v0 type veth peer name v1 && ip link set v0 up && ip link set v1 up"
+                + " && { read command; ip link del v0; echo \"$command\"; } | dotnet " + Path.Combine(System.AppContext.BaseDirectory, "PhoneHost.dll");
+            var start = new ProcessStartInfo("unshare", new[] { "-rnm", "sh", "-c", script }) { RedirectStandardOutput = true, RedirectStandardInput = true };
+            using (var host = Process.Start(start))
+            {
+                string line;
+                while ((line = host.StandardOutput.ReadLine()) != null && !line.StartsWith("app bar")) { }
+                host.StandardInput.WriteLine("tap home");
+                host.StandardInput.Close();
+                string screen = host.StandardOutput.ReadToEnd();
+                host.WaitForExit();
+
+                Assert.Matches(@"browser loads http://www\.pinterest\.com/\?a=wp\S*&wifi=2\n", screen);
+            }
+        }
+
+        [Fact]
         public void PageScriptNotificationsReachTasksLauncherAndPictures()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);

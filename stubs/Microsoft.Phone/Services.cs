@@ -1,7 +1,8 @@
 /*
  * Stand-ins for the ad network, the phone's picture library and its connection information.
  * Ads answer later on the dispatcher: received when the ad unit id is set, failed when it is
- * empty; a shown interstitial is closed by the user right after it is printed.
+ * empty; a test request's interstitial is shown as a test ad; a shown interstitial is closed by
+ * the user right after it is printed.
  */
 using System;
 using System.IO;
@@ -52,6 +53,7 @@ namespace GoogleAds
     public class InterstitialAd
     {
         private readonly string adUnitID;
+        private bool testing;
 
         public InterstitialAd(string adUnitID)
         {
@@ -66,6 +68,7 @@ namespace GoogleAds
 
         public void LoadAd(AdRequest request)
         {
+            testing = request.ForceTesting;
             PhoneDevice.BeginInvoke(() =>
             {
                 if (string.IsNullOrEmpty(adUnitID))
@@ -77,7 +80,7 @@ namespace GoogleAds
 
         public void ShowAd()
         {
-            PhoneDevice.Print("interstitial ad shown: " + adUnitID);
+            PhoneDevice.Print((testing ? "interstitial test ad shown: " : "interstitial ad shown: ") + adUnitID);
             PhoneDevice.BeginInvoke(() =>
             {
                 PhoneDevice.Print("interstitial ad closed");
@@ -89,8 +92,12 @@ namespace GoogleAds
 
 namespace Microsoft.Xna.Framework.Media
 {
-    public class MediaLibrary
+    public class MediaLibrary : IDisposable
     {
+        public void Dispose()
+        {
+        }
+
         /// <summary>Writes the picture to the phone's Pictures folder under a file-safe name.</summary>
         public void SavePicture(string name, Stream source)
         {
