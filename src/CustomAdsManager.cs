@@ -246,7 +246,7 @@ namespace PinterestBlue
         /// <summary>
         /// A failed load during exit must not block leaving, so the question is asked anyway.
         /// </summary>
-        private void googleOnFailedToReceiveAd(object sender, AdErrorEventArgs errorCode)
+        private void googleOnFailedToReceiveAd(object sender, AdErrorEventArgs e)
         {
             if (this.isUserExiting)
             {

@@ -8,13 +8,13 @@ namespace PinterestBlue
         {
         }
 
-        private static PinterestBlue.Resources.AppResources resource1 = new PinterestBlue.Resources.AppResources();
+        private static PinterestBlue.Resources.AppResources localizedResources = new PinterestBlue.Resources.AppResources();
         
         public PinterestBlue.Resources.AppResources AppResources
         {
             get
             {
-                return resource1;
+                return localizedResources;
             }
         }
     }

@@ -44,13 +44,13 @@ namespace PinterestBlue
         private string getInstallID(String filename)
         {
             // Get the Isolated Storage data
-            IsolatedStorageFile locofile = IsolatedStorageFile.GetUserStoreForApplication();
+            IsolatedStorageFile isolatedStore = IsolatedStorageFile.GetUserStoreForApplication();
 
             String uniqueId = "";
-            string[] fileNames = locofile.GetFileNames(filename);
+            string[] fileNames = isolatedStore.GetFileNames(filename);
             if (fileNames.Length == 0)
             {
-                using (StreamWriter writer = new StreamWriter(new IsolatedStorageFileStream(filename, FileMode.Create, FileAccess.Write, locofile)))
+                using (StreamWriter writer = new StreamWriter(new IsolatedStorageFileStream(filename, FileMode.Create, FileAccess.Write, isolatedStore)))
                 {
                     uniqueId = RandomString(32, true);
                     writer.WriteLine(uniqueId);
@@ -59,7 +59,7 @@ namespace PinterestBlue
             }
             else
             {
-                IsolatedStorageFileStream isolatedStorageFileStream = locofile.OpenFile("install.txt", System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                IsolatedStorageFileStream isolatedStorageFileStream = isolatedStore.OpenFile("install.txt", System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 using (StreamReader reader = new StreamReader(isolatedStorageFileStream))
                 {
                     uniqueId = reader.ReadLine();
@@ -72,21 +72,21 @@ namespace PinterestBlue
             //GET 2.3 TO 7 OR TO 8  FROM FIRST 2 NUMBERS
             System.OperatingSystem osInfo = System.Environment.OSVersion;
             Version version = osInfo.Version;
-            string verify = "";
-            string[] versionPartsB = version.ToString().Split('.');
+            string majorMinor = "";
+            string[] versionParts = version.ToString().Split('.');
 
             for (int i = 0; i < 2; i++)
             {
                 if (i == 0)
                 {
-                    verify = versionPartsB[i];
+                    majorMinor = versionParts[i];
                 }
                 else
                 {
-                    verify = verify + "." + versionPartsB[i];
+                    majorMinor = majorMinor + "." + versionParts[i];
                 }
             }
-            return verify;
+            return majorMinor;
         }
         #endregion
         public MainPage()
@@ -137,10 +137,10 @@ namespace PinterestBlue
         //UTILITY Functions
         private int getConnectionType()
         {
-            ConnectionProfile connections = NetworkInformation.GetInternetConnectionProfile();
-            if (connections == null)
+            ConnectionProfile profile = NetworkInformation.GetInternetConnectionProfile();
+            if (profile == null)
                 return 2;
-            uint connType = connections.NetworkAdapter.IanaInterfaceType;
+            uint connType = profile.NetworkAdapter.IanaInterfaceType;
             if (connType == IANA_INTERFACE_TYPE_WIFI)
                 return 1;
             else return 2;
@@ -320,8 +320,8 @@ namespace PinterestBlue
         }
         private void review(object sender, EventArgs e)
         {
-            MarketplaceReviewTask wpa = new MarketplaceReviewTask();
-            wpa.Show();
+            MarketplaceReviewTask reviewTask = new MarketplaceReviewTask();
+            reviewTask.Show();
         }
         private void PhoneApplicationPage_Loaded_1(object sender, RoutedEventArgs e)
         {
