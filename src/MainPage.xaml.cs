@@ -59,8 +59,7 @@ namespace PinterestBlue
             }
             else
             {
-                IsolatedStorageFileStream isolatedStorageFileStream = isolatedStore.OpenFile("install.txt", System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                using (StreamReader reader = new StreamReader(isolatedStorageFileStream))
+                using (StreamReader reader = new StreamReader(isolatedStore.OpenFile("install.txt", System.IO.FileMode.Open, System.IO.FileAccess.Read)))
                 {
                     uniqueId = reader.ReadLine();
                 }
